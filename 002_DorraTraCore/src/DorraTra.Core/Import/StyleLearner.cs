@@ -14,7 +14,7 @@ public static class StyleLearner
     public static readonly Part[] Learnable =
         [Part.Drums, Part.Bass, Part.Keys, Part.Pad];
 
-    private const long StepTicksHalf = ArrangementEngine.StepTicks / 2;
+    private const long StepTicksHalf = Arranger.StepTicks / 2;
 
     /// <summary>
     /// Learns a style from the arranged song. Passing a <paramref name="parse"/> lets the chord
@@ -175,11 +175,11 @@ public static class StyleLearner
         double bestD = double.MaxValue;
         for (int i = 0; i <= steps; i++)
         {
-            double opt = i * ArrangementEngine.StepTicks + (i % 4) switch
+            double opt = i * Arranger.StepTicks + (i % 4) switch
             {
-                1 => swing * ArrangementEngine.StepTicks * 0.25,
-                2 => swing * (ArrangementEngine.StepTicks * 2 / 3.0),
-                3 => swing * ArrangementEngine.StepTicks * 0.5,
+                1 => swing * Arranger.StepTicks * 0.25,
+                2 => swing * (Arranger.StepTicks * 2 / 3.0),
+                3 => swing * Arranger.StepTicks * 0.5,
                 _ => 0,
             };
             double d = System.Math.Abs(offset - opt);
@@ -263,7 +263,7 @@ public static class StyleLearner
             }
             s[step] = v;
 
-            int len = (int)System.Math.Round(n.LengthTicks / (double)ArrangementEngine.StepTicks);
+            int len = (int)System.Math.Round(n.LengthTicks / (double)Arranger.StepTicks);
             int stop = System.Math.Min(steps, System.Math.Min(step + System.Math.Max(1, len),
                 i + 1 < located.Count ? located[i + 1].step : steps));
             for (int k = step + 1; k < stop; k++) s[k] = '-';
@@ -299,7 +299,7 @@ public static class StyleLearner
                 v = played.IndexOf(group[0].Note) == 0 ? 'b' : 't';
             s[step] = v;
 
-            int len = (int)System.Math.Round(group.Max(n => n.LengthTicks) / (double)ArrangementEngine.StepTicks);
+            int len = (int)System.Math.Round(group.Max(n => n.LengthTicks) / (double)Arranger.StepTicks);
             int stop = System.Math.Min(steps, System.Math.Min(step + System.Math.Max(1, len),
                 i + 1 < located.Count ? located[i + 1].Key : steps));
             for (int k = step + 1; k < stop; k++) s[k] = '-';

@@ -10,7 +10,7 @@ public sealed class Clip
     /// <summary>节段编号；-1 = 全轮通用。</summary>
     public int Pass { get; set; } = -1;
 
-    public Part? Part { get; set; }
+    public Part Part { get; set; }
 
     public int Program { get; set; }
 

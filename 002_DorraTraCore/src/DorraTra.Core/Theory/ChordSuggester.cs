@@ -31,6 +31,31 @@ public static class ChordSuggester
         return bestKey;
     }
 
+    /// <summary>
+    /// The chords that usually come next after <paramref name="chords"/>, each with its reason: the moves
+    /// from the last chord's degree in the guessed key, or the default moves when there is no chord yet.
+    /// At most <paramref name="max"/>, each symbol once, never the chord just played.
+    /// </summary>
+    public static List<Suggestion> Suggest(IReadOnlyList<Chord> chords, int max = 5, bool sevenths = false)
+    {
+        var played = chords.Where(c => c != null && !c.IsNoChord).ToList();
+        var state = new SuggestState
+        {
+            result = [],
+            max = max,
+            key = GuessKey(played),
+            seventh = sevenths,
+            seen = [],
+            hasPrev = played.Count > 0,
+            prevRoot = played.Count > 0 ? played[^1].Root : 0,
+            previous = played.Count > 0 ? played[^1] : Chord.NoChord,
+        };
+        var moves = state.hasPrev ? MovesFrom(Mod12(state.prevRoot - state.key)) : DefaultMoves;
+        foreach (var (offset, quality, reason) in moves)
+            AddCandidate(offset, quality, reason, ref state);
+        return state.result;
+    }
+
     private enum Quality { Major, Minor, Dim, Dominant }
 
     private static readonly (int Offset, Quality Quality, string Reason)[] DefaultMoves =

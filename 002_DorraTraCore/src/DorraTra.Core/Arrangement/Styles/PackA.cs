@@ -1,4 +1,3 @@
-using DorraTra.Core.Sequencer;
 using static DorraTra.Core.Arrangement.Styles.StyleKit;
 
 namespace DorraTra.Core.Arrangement.Styles;
