@@ -26,7 +26,7 @@ public sealed class MidiTests : IDisposable
             .ToTrackChunk();
 
     /// <summary>Eight bars at 96 ticks a quarter: drums, a bass line and a piano on C–Am–F–G twice, at 100 bpm, with a marker.</summary>
-    private string MakeSong()
+    internal static string MakeSong(string dir)
     {
         const int q = 96, bar = 4 * q;
         int[][] chords = [[60, 64, 67], [57, 60, 64], [53, 57, 60], [55, 59, 62]];
@@ -38,7 +38,7 @@ public sealed class MidiTests : IDisposable
             .Select(h => (h.Item1, b * (long)bar + h.Item2, 24L))));
         var bass = Track("Bass", 0, 33, bars.SelectMany(b => new[] { (roots[b % 4], b * (long)bar, 2L * q - 10), (roots[b % 4] + 7, b * (long)bar + 2 * q, 2L * q - 10) }));
         var piano = Track("Piano", 1, 0, bars.SelectMany(b => chords[b % 4].Select(n => (n, b * (long)bar, bar - 10L))));
-        var path = Path.Combine(_dir, "song.mid");
+        var path = Path.Combine(dir, "song.mid");
         new MidiFile(tempo, drums, bass, piano) { TimeDivision = new TicksPerQuarterNoteTimeDivision(q) }.Write(path);
         return path;
     }
@@ -71,7 +71,7 @@ public sealed class MidiTests : IDisposable
     [Fact]
     public void A_MIDI_file_imports_into_a_song_with_chords_key_clips_and_a_style_match()
     {
-        var midi = MidiReader.Read(MakeSong());
+        var midi = MidiReader.Read(MakeSong(_dir));
 
         var result = SongImporter.Build(midi, "pop", "Imported", matchDrums: true);
 
