@@ -26,8 +26,8 @@ public sealed class ImportWindow : Window
         new(TrackRole.Pad, "Pad"),
         new(TrackRole.Melody, "Melody"),
         new(TrackRole.Extra, "Own instrument"),
-        new(TrackRole.ChordHint, "Chords only (not played)"),
-        new(TrackRole.Skip, "Leave out"),
+        new(TrackRole.AnalysisOnly, "Chords only (not played)"),
+        new(TrackRole.Ignore, "Leave out"),
     };
 
     private bool _settingRoles;
@@ -394,7 +394,7 @@ public sealed class ImportWindow : Window
 
         try
         {
-            var r = SongImporter.Build(_midi, _styleChoice ?? _styleId, _title, _shiftCells * _meter.GridSteps, chooseStyle: _styleChoice is null);
+            var r = SongImporter.Build(_midi, _styleChoice ?? _styleId, _title, _shiftCells * _meter.GridSteps, matchDrums: _styleChoice is null);
             Result = r;
             var song = r.Song;
             FillStyles(r);

@@ -24,11 +24,11 @@ public sealed class TimelineView : FrameworkElement
     // Readable, distinct hues per part.
     public static readonly Dictionary<Part, Color> PartColours = new()
     {
-        [Part.Piano1] = Color.FromRgb(0xe0,0x8a,0x3c), [Part.Piano2] = Color.FromRgb(0x4c,0xa3,0xdd), [Part.Piano3] = Color.FromRgb(0x5f,0xb8,0x6a),
-        [Part.Strings1] = Color.FromRgb(0xa9,0x7c,0xd9), [Part.Strings2] = Color.FromRgb(0xe0,0x5c,0x8a), [Part.StringsLongnote] = Color.FromRgb(0x2f,0xa8,0xa0),
-        [Part.Organ1] = Color.FromRgb(0xc9,0x8b,0x2b), [Part.Organ2] = Color.FromRgb(0x7a,0x8c,0xe0), [Part.Organ3] = Color.FromRgb(0xb8,0x5c,0xb8),
-        [Part.Guitar1] = Color.FromRgb(0x8d,0xa8,0x3a), [Part.Guitar2] = Color.FromRgb(0xd0,0x6a,0x5a), [Part.GuitarFx] = Color.FromRgb(0x4f,0x9f,0xc8),
-        [Part.Drumkit1] = Color.FromRgb(0xa8,0x8a,0x6a), [Part.Drumkit2] = Color.FromRgb(0x6a,0xb8,0x8a),
+        [Part.Drums] = Color.FromRgb(0xe0,0x8a,0x3c), [Part.Bass] = Color.FromRgb(0x4c,0xa3,0xdd), [Part.Keys] = Color.FromRgb(0x5f,0xb8,0x6a),
+        [Part.Pad] = Color.FromRgb(0xa9,0x7c,0xd9), [Part.Melody] = Color.FromRgb(0xe0,0x5c,0x8a), [Part.Extra1] = Color.FromRgb(0x2f,0xa8,0xa0),
+        [Part.Extra2] = Color.FromRgb(0xc9,0x8b,0x2b), [Part.Extra3] = Color.FromRgb(0x7a,0x8c,0xe0), [Part.Extra4] = Color.FromRgb(0xb8,0x5c,0xb8),
+        [Part.Extra5] = Color.FromRgb(0x8d,0xa8,0x3a), [Part.Extra6] = Color.FromRgb(0xd0,0x6a,0x5a), [Part.Extra7] = Color.FromRgb(0x4f,0x9f,0xc8),
+        [Part.Extra8] = Color.FromRgb(0xa8,0x8a,0x6a), [Part.Extra9] = Color.FromRgb(0x6a,0xb8,0x8a),
     };
 
     public event Action<long>? SeekRequested;
@@ -280,7 +280,7 @@ public sealed class TimelineView : FrameworkElement
             foreach (var n in notes)
             {
                 double x = XForTick(n.StartTick);
-                double nw = part == Part.Drumkit1 ? Math.Max(2, _pixelsPerBar / 32) : Math.Max(1.5, XForTick(n.LengthTicks) - 0.5);
+                double nw = part == Part.Drums ? Math.Max(2, _pixelsPerBar / 32) : Math.Max(1.5, XForTick(n.LengthTicks) - 0.5);
                 double ny = y + 5 + (pitchMax - n.Note) / (double)range * (usable - noteH);
                 dc.DrawRectangle(fill, null, new Rect(x, ny, nw, noteH));
             }
