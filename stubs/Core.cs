@@ -48,17 +48,15 @@ public abstract class ChannelEvent : MidiEvent
     public FourBitNumber Channel { get; set; }
 }
 
-public sealed class NoteOnEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : ChannelEvent
+public abstract class NoteEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : ChannelEvent
 {
     public SevenBitNumber NoteNumber { get; set; } = noteNumber;
     public SevenBitNumber Velocity { get; set; } = velocity;
 }
 
-public sealed class NoteOffEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : ChannelEvent
-{
-    public SevenBitNumber NoteNumber { get; set; } = noteNumber;
-    public SevenBitNumber Velocity { get; set; } = velocity;
-}
+public sealed class NoteOnEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : NoteEvent(noteNumber, velocity);
+
+public sealed class NoteOffEvent(SevenBitNumber noteNumber, SevenBitNumber velocity) : NoteEvent(noteNumber, velocity);
 
 public sealed class ProgramChangeEvent(SevenBitNumber programNumber) : ChannelEvent
 {

@@ -125,7 +125,7 @@ public sealed class Mixer : DockPanel
         {
             if (instrument.SelectedValue is int program) _host.SetInstrument(part, program < 0 ? null : program);
         };
-        var top = new StackPanel { Orientation = Orientation.Horizontal };
+        var top = new StackPanel { Orientation = Orientation.Horizontal, Margin = new(0, 2, 0, 0) };
         top.Children.Add(new TextBlock { Text = TimelineView.LaneName(part, _host.Arrangement), Width = 80, FontWeight = FontWeights.SemiBold, VerticalAlignment = VerticalAlignment.Center });
         top.Children.Add(volume);
         top.Children.Add(instrument);
@@ -152,7 +152,7 @@ public sealed class Mixer : DockPanel
         bottom.Children.Add(another);
         bottom.Children.Add(pattern);
 
-        var header = new StackPanel { Height = Timeline.LaneHeight, Margin = new(4, 2, 4, 0) };
+        var header = new StackPanel { Height = Timeline.LaneHeight, Margin = new(4, 0, 4, 0) };
         header.Children.Add(top);
         header.Children.Add(bottom);
         return header;
