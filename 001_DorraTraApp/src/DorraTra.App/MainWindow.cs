@@ -160,14 +160,18 @@ public sealed class MainWindow : Window, IMixerHost
         ShowSections(0);
     }
 
+    /// <summary>Shows the song's style (its genre, then the genre's styles in its time) without raising edits.</summary>
     private void ShowStyle()
     {
+        var loading = _loading;
+        _loading = true;
         Options.FilterSectionStyles(_song.TimeSignature);
         var style = BuiltInStyles.Get(_song.StyleId);
         _genre.ItemsSource = BuiltInStyles.All.Where(s => s.TimeSignature == _song.TimeSignature).Select(s => s.Genre).Distinct().ToList();
         _genre.SelectedItem = style.Genre;
         _variation.ItemsSource = Options.VariationsOf(style.Genre, _song.TimeSignature);
         _variation.SelectedValue = style.Id;
+        _loading = loading;
     }
 
     /// <summary>A new time signature: the styles and fills that fit it, and a song style in it.</summary>
@@ -181,9 +185,7 @@ public sealed class MainWindow : Window, IMixerHost
             _song.Tempo = style.DefaultTempo;
             _tempo.Text = _song.Tempo.ToString();
         }
-        _loading = true;
         ShowStyle();
-        _loading = false;
     }
 
     /// <summary>Applies an edit made in the controls (not while they are being filled) and arranges again.</summary>
@@ -206,7 +208,7 @@ public sealed class MainWindow : Window, IMixerHost
     private void ShowSections(int select)
     {
         _loading = true;
-        _sections.ItemsSource = _song.Sections.Select(s => $"{s.Name}{(s.Repeats > 1 ? $" ×{s.Repeats}" : "")} ({EnergyLevel.Name(s.Energy)}) — {SectionEdit.Bars(s)} bars").ToList();
+        _sections.ItemsSource = _song.Sections.Select(Describe).ToList();
         _sections.SelectedIndex = Math.Clamp(select, -1, _song.Sections.Count - 1);
         _loading = false;
         ShowSection();
@@ -233,13 +235,16 @@ public sealed class MainWindow : Window, IMixerHost
         change(section);
         var index = _sections.SelectedIndex;
         _loading = true;
-        ((List<string>)_sections.ItemsSource)[index] = $"{section.Name}{(section.Repeats > 1 ? $" ×{section.Repeats}" : "")} ({EnergyLevel.Name(section.Energy)}) — {SectionEdit.Bars(section)} bars";
+        ((List<string>)_sections.ItemsSource)[index] = Describe(section);
         _sections.Items.Refresh();
         _sections.SelectedIndex = index;
         _loading = false;
         ShowChordHelp();
         Rearrange();
     }
+
+    private static string Describe(Section s) =>
+        $"{s.Name}{(s.Repeats > 1 ? $" ×{s.Repeats}" : "")} ({EnergyLevel.Name(s.Energy)}) — {SectionEdit.Bars(s)} bars";
 
     private void AddSection()
     {
@@ -342,15 +347,20 @@ public sealed class MainWindow : Window, IMixerHost
 
     private void ImportFrom(string path)
     {
-        ImportedMidi midi;
-        try { midi = MidiReader.Read(path); }
-        catch (Exception ex) { Warn("Couldn't read that file:\n" + ex.Message); return; }
+        if (ReadMidi(path) is not { } midi) return;
         var window = new ImportWindow(midi, _song.StyleId, _song.Title, track => Preview(midi, track)) { Owner = this };
         if (window.ShowDialog() != true || window.Result is not { } result) return;
         Player.Stop();
         _song = result.Song;
         _cursor = 0;
         LoadSong();
+    }
+
+    /// <summary>The file read, or null when it can't be, with the reason shown.</summary>
+    private ImportedMidi? ReadMidi(string path)
+    {
+        try { return MidiReader.Read(path); }
+        catch (Exception ex) { Warn("Couldn't read that file:\n" + ex.Message); return null; }
     }
 
     /// <summary>Plays one imported track alone, over and over; null stops it.</summary>
@@ -374,9 +384,7 @@ public sealed class MainWindow : Window, IMixerHost
         if (window.ShowDialog() != true) return;
         Options.RefreshUserStyles();
         if (window.UseNow && window.Saved is { } saved) _song.StyleId = saved.Id;
-        _loading = true;
         ShowStyle();
-        _loading = false;
         Rearrange();
     }
 
@@ -404,10 +412,7 @@ public sealed class MainWindow : Window, IMixerHost
             ImportFrom(path);
             return;
         }
-        if (Arrangement is not { } arrangement) return;
-        ImportedMidi midi;
-        try { midi = MidiReader.Read(path); }
-        catch (Exception ex) { Warn("Couldn't read that file:\n" + ex.Message); return; }
+        if (Arrangement is not { } arrangement || ReadMidi(path) is not { } midi) return;
         var role = SongImporter.RoleFor(part);
         var track = midi.Tracks.FirstOrDefault(t => t.Notes.Count > 0 && t.Role == role) ?? midi.Tracks.FirstOrDefault(t => t.Notes.Count > 0);
         if (track is null) { Warn("That file has no notes."); return; }
@@ -422,7 +427,7 @@ public sealed class MainWindow : Window, IMixerHost
         BuiltInStyles.Get(_song.PartStyles.TryGetValue(part, out var id) ? id : _song.StyleId);
 
     /// <summary>The styles a part may take its pattern from: the song style's genre, in the song's time.</summary>
-    private List<Style> Candidates(Part part) =>
+    private List<Style> Candidates() =>
         [.. BuiltInStyles.InGenre(BuiltInStyles.Get(_song.StyleId).Genre, _song.TimeSignature)];
 
     public (bool HasStates, bool ViewingState, string Summary, string Candidates) LaneState(Part part)
@@ -432,7 +437,7 @@ public sealed class MainWindow : Window, IMixerHost
         var summary = !generated ? "Playing the clips"
             : Parts.ImportOnly(part) ? "Nothing to play"
             : (hasClips ? "Generated over the clips: " : "Generated: ") + StyleFor(part).Name;
-        return (hasClips, !generated, summary, string.Join("\n", Candidates(part).Select(s => s.Name)));
+        return (hasClips, !generated, summary, string.Join("\n", Candidates().Select(s => s.Name)));
     }
 
     public void ToggleSource(Part part)
@@ -443,7 +448,7 @@ public sealed class MainWindow : Window, IMixerHost
 
     public void TryAnother(Part part)
     {
-        var candidates = Candidates(part);
+        var candidates = Candidates();
         if (Parts.ImportOnly(part) || candidates.Count == 0) return;
         var at = candidates.FindIndex(s => s.Id == StyleFor(part).Id);
         _song.PartStyles[part] = candidates[(at + 1) % candidates.Count].Id;
@@ -455,7 +460,7 @@ public sealed class MainWindow : Window, IMixerHost
         if (Parts.ImportOnly(part)) return null;
         var menu = new ContextMenu();
         menu.Items.Add(MenuItem("The song's style", !_song.PartStyles.ContainsKey(part), () => _song.PartStyles.Remove(part)));
-        foreach (var style in Candidates(part))
+        foreach (var style in Candidates())
             menu.Items.Add(MenuItem(style.Name, _song.PartStyles.GetValueOrDefault(part) == style.Id, () => _song.PartStyles[part] = style.Id));
         return menu;
     }

@@ -34,10 +34,8 @@ public static class BuiltInStyles
     public static IEnumerable<Style> InGenre(string genre, string timeSignature) =>
         All.Where(s => s.Genre == genre && s.TimeSignature == timeSignature);
 
-    /// <summary>The first style of a time signature, "pop" for 4/4.</summary>
-    public static Style DefaultFor(string meterId) =>
-        ById.TryGetValue("pop", out var pop) && pop.TimeSignature == meterId ? pop
-        : All.FirstOrDefault(s => s.TimeSignature == meterId) ?? All[0];
+    /// <summary>The first style of a time signature ("pop", the first of all, for 4/4).</summary>
+    public static Style DefaultFor(string meterId) => All.FirstOrDefault(s => s.TimeSignature == meterId) ?? All[0];
 
     /// <summary>Makes a style (a user style) known to <see cref="Get"/>, replacing one of the same id.</summary>
     internal static void Register(Style style)
