@@ -69,6 +69,24 @@ public sealed class MidiTests : IDisposable
     }
 
     [Fact]
+    public void An_exported_file_starts_each_part_at_its_mixer_volume()
+    {
+        var arrangement = ArrangerTests.Arrange(ArrangerTests.SongOf("4/4", "pop", new Section { Chords = "| C | G |" }));
+        var mix = new Mix();
+        mix.Volumes[Part.Bass] = 40;
+        var path = Path.Combine(_dir, "mixed.mid");
+
+        MidiWriter.Build(arrangement, "Mixed", mix).Write(path, overwriteFile: true);
+        using var stream = File.OpenRead(path);
+        var volumes = MidiFile.Read(stream).GetTrackChunks().SelectMany(t => t.GetTimedEvents())
+            .Where(e => e.Event is ControlChangeEvent c && c.ControlNumber == 7)
+            .ToDictionary(e => (int)((ControlChangeEvent)e.Event).Channel, e => (e.Time, (int)((ControlChangeEvent)e.Event).ControlValue));
+
+        Assert.Equal((0L, 40), volumes[MidiWriter.Channels[Part.Bass]]);
+        Assert.Equal((0L, 100), volumes[MidiWriter.Channels[Part.Drums]]);
+    }
+
+    [Fact]
     public void A_MIDI_file_imports_into_a_song_with_chords_key_clips_and_a_style_match()
     {
         var midi = MidiReader.Read(MakeSong(_dir));

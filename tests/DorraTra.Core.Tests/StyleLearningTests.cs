@@ -70,6 +70,21 @@ public sealed class StyleLearningTests : IDisposable
     }
 
     [Fact]
+    public void A_saved_style_is_offered_in_My_styles_of_its_own_time_only()
+    {
+        var song = ArrangerTests.SongOf("3/4", BuiltInStyles.DefaultFor("3/4").Id, new Section { Chords = "| C | G7 |" });
+        var style = StyleLearner.Learn(song, ArrangerTests.Arrange(song), UserStyles.NewId("Waltz"), "Waltz", All);
+        Assert.DoesNotContain(UserStyles.Genre, BuiltInStyles.Genres("3/4"));
+
+        UserStyles.Save(style);
+
+        Assert.Equal(UserStyles.Genre, BuiltInStyles.Genres("3/4")[^1]);
+        Assert.Equal(style.Id, Assert.Single(BuiltInStyles.InGenre(UserStyles.Genre, "3/4")).Id);
+        Assert.DoesNotContain(UserStyles.Genre, BuiltInStyles.Genres("4/4"));
+        Assert.Empty(BuiltInStyles.InGenre(UserStyles.Genre, "4/4"));
+    }
+
+    [Fact]
     public void Learning_from_a_song_that_plays_nothing_says_so()
     {
         var song = ArrangerTests.SongOf("4/4", "pop", new Section { Chords = "| C |" });

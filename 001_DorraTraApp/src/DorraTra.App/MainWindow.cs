@@ -34,6 +34,7 @@ public sealed class MainWindow : Window, IMixerHost
     private readonly WrapPanel _suggestions = new();
     private readonly TextBlock _key = new() { FontWeight = FontWeights.SemiBold }, _status = new() { TextWrapping = TextWrapping.Wrap, Opacity = 0.8 };
     private readonly TextBlock _errors = new() { TextWrapping = TextWrapping.Wrap, Foreground = System.Windows.Media.Brushes.Firebrick };
+    private readonly TextBlock _unsure = new() { TextWrapping = TextWrapping.Wrap, Opacity = 0.8 };
     private readonly Button _play = new() { Content = "▶ Play", Width = 80 };
     private readonly CheckBox _loop = new() { Content = "Loop", VerticalAlignment = VerticalAlignment.Center, Margin = new(6, 0, 6, 0) };
     private readonly ProgressBar _progress = new() { Width = 120, Height = 12, Maximum = 1, Visibility = Visibility.Collapsed };
@@ -68,6 +69,7 @@ public sealed class MainWindow : Window, IMixerHost
             _song.Tempo = BuiltInStyles.Get(id).DefaultTempo;
             _tempo.Text = _song.Tempo.ToString();
         });
+        _variation.SelectionChanged += (_, _) => _variation.ToolTip = (_variation.SelectedItem as StyleOption)?.Description;
 
         // The transport, the device, import and export.
         _play.Click += (_, _) => TogglePlay();
@@ -93,6 +95,7 @@ public sealed class MainWindow : Window, IMixerHost
         _energy.SelectionChanged += (_, _) => EditSection(s => s.Energy = (int)(_energy.SelectedValue ?? s.Energy));
         _repeats.SelectionChanged += (_, _) => EditSection(s => s.Repeats = (int)(_repeats.SelectedValue ?? s.Repeats));
         _sectionStyle.SelectionChanged += (_, _) => EditSection(s => s.StyleId = _sectionStyle.SelectedValue as string ?? s.StyleId);
+        _sectionStyle.SelectionChanged += (_, _) => _sectionStyle.ToolTip = (_sectionStyle.SelectedItem as StyleOption)?.Description;
         var sectionPanel = new StackPanel { Width = 380, Margin = new(0, 0, 12, 0) };
         sectionPanel.Children.Add(Row(Label("Sections"), Action("Add", AddSection), Action("Remove", RemoveSection)));
         sectionPanel.Children.Add(_sections);
@@ -100,6 +103,7 @@ public sealed class MainWindow : Window, IMixerHost
         sectionPanel.Children.Add(Row(Label("Energy"), _energy, Label("Style"), _sectionStyle));
         sectionPanel.Children.Add(Label("Chords (bars between |, chords of a bar by spaces)"));
         sectionPanel.Children.Add(_chords);
+        sectionPanel.Children.Add(_unsure);
         sectionPanel.Children.Add(_errors);
 
         var help = new StackPanel();
@@ -167,17 +171,19 @@ public sealed class MainWindow : Window, IMixerHost
         _loading = true;
         Options.FilterSectionStyles(_song.TimeSignature);
         var style = BuiltInStyles.Get(_song.StyleId);
-        _genre.ItemsSource = BuiltInStyles.All.Where(s => s.TimeSignature == _song.TimeSignature).Select(s => s.Genre).Distinct().ToList();
+        _genre.ItemsSource = BuiltInStyles.Genres(_song.TimeSignature);
         _genre.SelectedItem = style.Genre;
         _variation.ItemsSource = Options.VariationsOf(style.Genre, _song.TimeSignature);
         _variation.SelectedValue = style.Id;
         _loading = loading;
     }
 
-    /// <summary>A new time signature: the styles and fills that fit it, and a song style in it.</summary>
+    /// <summary>A new time signature: the styles and fills that fit it, a song style in it, and no part style of another.</summary>
     private void SetMeter(string meter)
     {
         _song.TimeSignature = meter;
+        foreach (var (part, id) in _song.PartStyles.ToList())
+            if (BuiltInStyles.Get(id).TimeSignature != meter) _song.PartStyles.Remove(part);
         if (BuiltInStyles.Get(_song.StyleId).TimeSignature != meter)
         {
             var style = BuiltInStyles.DefaultFor(meter);
@@ -208,7 +214,7 @@ public sealed class MainWindow : Window, IMixerHost
     private void ShowSections(int select)
     {
         _loading = true;
-        _sections.ItemsSource = _song.Sections.Select(Describe).ToList();
+        _sections.ItemsSource = _song.Sections.Select(s => new ListBoxItem { Content = Describe(s) }).ToList();
         _sections.SelectedIndex = Math.Clamp(select, -1, _song.Sections.Count - 1);
         _loading = false;
         ShowSection();
@@ -225,6 +231,7 @@ public sealed class MainWindow : Window, IMixerHost
         _energy.SelectedValue = section?.Energy;
         _repeats.SelectedValue = section?.Repeats;
         _sectionStyle.SelectedValue = section?.StyleId;
+        _unsure.Text = Unsure(section);
         _loading = false;
         ShowChordHelp();
     }
@@ -233,18 +240,19 @@ public sealed class MainWindow : Window, IMixerHost
     {
         if (_loading || Current is not { } section) return;
         change(section);
-        var index = _sections.SelectedIndex;
-        _loading = true;
-        ((List<string>)_sections.ItemsSource)[index] = Describe(section);
-        _sections.Items.Refresh();
-        _sections.SelectedIndex = index;
-        _loading = false;
+        ((ListBoxItem)_sections.SelectedItem).Content = Describe(section);
         ShowChordHelp();
         Rearrange();
     }
 
     private static string Describe(Section s) =>
         $"{s.Name}{(s.Repeats > 1 ? $" ×{s.Repeats}" : "")} ({EnergyLevel.Name(s.Energy)}) — {SectionEdit.Bars(s)} bars";
+
+    /// <summary>The chords the import was unsure of ("bar:step:symbol" marks), bar by bar.</summary>
+    private static string Unsure(Section? s) =>
+        (s?.Unsure ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(mark => mark.Split(':', 3))
+            .Where(p => p.Length == 3 && int.TryParse(p[0], out _)).Select(p => $"bar {int.Parse(p[0]) + 1}: {p[2]}?")
+            .ToList() is { Count: > 0 } marks ? "Unsure: " + string.Join(", ", marks) : "";
 
     private void AddSection()
     {
@@ -348,9 +356,10 @@ public sealed class MainWindow : Window, IMixerHost
     private void ImportFrom(string path)
     {
         if (ReadMidi(path) is not { } midi) return;
-        var window = new ImportWindow(midi, _song.StyleId, _song.Title, track => Preview(midi, track)) { Owner = this };
+        var window = new ImportWindow(midi, _song.StyleId, Path.GetFileNameWithoutExtension(path), track => Preview(midi, track)) { Owner = this };
         if (window.ShowDialog() != true || window.Result is not { } result) return;
         Player.Stop();
+        Player.Mix.Volumes.Clear();
         _song = result.Song;
         _cursor = 0;
         LoadSong();
@@ -391,7 +400,7 @@ public sealed class MainWindow : Window, IMixerHost
     private void ExportMidi()
     {
         if (Arrangement is not { } arrangement || Ask(new Microsoft.Win32.SaveFileDialog { Filter = "MIDI file|*.mid", FileName = _song.Title + ".mid" }) is not { } path) return;
-        try { MidiWriter.Build(arrangement, _song.Title).Write(path, overwriteFile: true); }
+        try { MidiWriter.Build(arrangement, _song.Title, Player.Mix).Write(path, overwriteFile: true); }
         catch (Exception ex) { Warn("Couldn't save the MIDI file:\n" + ex.Message); }
     }
 

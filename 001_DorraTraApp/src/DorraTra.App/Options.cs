@@ -39,7 +39,7 @@ public static class Options
     /// <summary>"Song style" first, then every built-in groove, grouped by genre.</summary>
     public static System.Windows.Data.ListCollectionView SectionStyles { get; } = BuildSectionStyles();
 
-    /// <summary>The built-in styles of one genre in the given time signature, with their default tempo.</summary>
+    /// <summary>The styles of one genre (the user's own in "My styles") in the given time signature, with their default tempo.</summary>
     public static List<StyleOption> VariationsOf(string genre, string timeSignature) =>
         DorraTra.Core.Arrangement.BuiltInStyles.InGenre(genre, timeSignature)
             .Select(s => new StyleOption(s.Id, s.Name, s.Genre, $"{s.Description} ({s.DefaultTempo} bpm)", s.TimeSignature))

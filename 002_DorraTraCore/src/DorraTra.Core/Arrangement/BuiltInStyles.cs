@@ -31,8 +31,13 @@ public static class BuiltInStyles
         return DefaultFor(Model.Meter.FourFour.Id);
     }
 
+    /// <summary>The styles of a genre in a time signature; <see cref="UserStyles.Genre"/> holds the user's saved ones.</summary>
     public static IEnumerable<Style> InGenre(string genre, string timeSignature) =>
-        All.Where(s => s.Genre == genre && s.TimeSignature == timeSignature);
+        (genre == UserStyles.Genre ? UserStyles.All : All).Where(s => s.Genre == genre && s.TimeSignature == timeSignature);
+
+    /// <summary>The genres with a style in the time signature, the user's own last.</summary>
+    public static List<string> Genres(string timeSignature) =>
+        [.. All.Concat(UserStyles.All).Where(s => s.TimeSignature == timeSignature).Select(s => s.Genre).Distinct()];
 
     /// <summary>The first style of a time signature ("pop", the first of all, for 4/4).</summary>
     public static Style DefaultFor(string meterId) => All.FirstOrDefault(s => s.TimeSignature == meterId) ?? All[0];

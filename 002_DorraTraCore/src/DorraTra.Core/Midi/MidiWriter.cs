@@ -20,7 +20,8 @@ public static class MidiWriter
         [Part.Extra6] = 12, [Part.Extra7] = 13, [Part.Extra8] = 14, [Part.Extra9] = 15,
     };
 
-    public static MidiFile Build(ArrangementResult arrangement, string title)
+    /// <summary>The file; with a mix, each part's track starts with its volume (controller 7).</summary>
+    public static MidiFile Build(ArrangementResult arrangement, string title, Mix? mix = null)
     {
         var tempo = new TimedEvent[]
         {
@@ -37,6 +38,8 @@ public static class MidiWriter
             var channel = (FourBitNumber)number;
             var name = arrangement.PartNames.TryGetValue(part, out var own) ? own : part.ToString();
             List<TimedEvent> events = [new(new SequenceTrackNameEvent(name), 0)];
+            if (mix is not null)
+                events.Add(new(new ControlChangeEvent((SevenBitNumber)7, (SevenBitNumber)mix.ChannelVolume(part)) { Channel = channel }, 0));
             events.AddRange(programs.Select(p => new TimedEvent(new ProgramChangeEvent((SevenBitNumber)p.Program) { Channel = channel }, p.Tick)));
             // Offs before ons at the same tick, so a note struck again is not cut short.
             events.AddRange(notes.Select(n => new TimedEvent(
