@@ -248,10 +248,9 @@ public sealed class MainWindow : Window, IMixerHost
     private static string Describe(Section s) =>
         $"{s.Name}{(s.Repeats > 1 ? $" ×{s.Repeats}" : "")} ({EnergyLevel.Name(s.Energy)}) — {SectionEdit.Bars(s)} bars";
 
-    /// <summary>The chords the import was unsure of ("bar:step:symbol" marks), bar by bar.</summary>
+    /// <summary>The chords the import was unsure of, by bar (counted from 1).</summary>
     private static string Unsure(Section? s) =>
-        (s?.Unsure ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(mark => mark.Split(':', 3))
-            .Where(p => p.Length == 3 && int.TryParse(p[0], out _)).Select(p => $"bar {int.Parse(p[0]) + 1}: {p[2]}?")
+        SectionEdit.Marks(s?.Unsure, 1).Select(m => $"bar {m.Bar}: {m.Rest[(m.Rest.IndexOf(':') + 1)..]}?")
             .ToList() is { Count: > 0 } marks ? "Unsure: " + string.Join(", ", marks) : "";
 
     private void AddSection()

@@ -203,7 +203,8 @@ public static class SectionEdit
         return null;
     }
 
-    private static IEnumerable<Mark> Marks(string? text, int shift)
+    /// <summary>A section's unsure marks ("bar:step:symbol" joined by ';'), each bar moved by <paramref name="shift"/>.</summary>
+    public static IEnumerable<Mark> Marks(string? text, int shift)
     {
         if (string.IsNullOrWhiteSpace(text)) yield break;
         foreach (var entry in text.Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
@@ -217,5 +218,6 @@ public static class SectionEdit
     private static string WriteMarks(IEnumerable<Mark> marks, int shift)
         => string.Join(";", marks.Select(m => $"{m.Bar - shift}:{m.Rest}"));
 
-    private sealed record Mark(int Bar, string Rest);
+    /// <summary>One unsure mark: its bar, and the "step:symbol" after it.</summary>
+    public sealed record Mark(int Bar, string Rest);
 }
