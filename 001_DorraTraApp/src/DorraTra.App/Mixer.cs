@@ -49,6 +49,9 @@ public sealed class Mixer : DockPanel
 
     public TimelineView Timeline { get; } = new() { Expanded = true, LaneHeight = 56 };
 
+    /// <summary>The instrument choices of every lane: the style's sound, then the 128 GM programs.</summary>
+    private static readonly List<Option> Instruments = [new(-1, "Style's sound"), .. Enumerable.Range(0, 128).Select(p => new Option(p, GmNames.Name(p)))];
+
     public Mixer(IMixerHost host)
     {
         _host = host;
@@ -114,11 +117,9 @@ public sealed class Mixer : DockPanel
             _host.MixChanged();
             Timeline.Refresh();
         };
-        var instruments = new List<Option> { new(-1, "Style's sound") };
-        instruments.AddRange(Enumerable.Range(0, 128).Select(p => new Option(p, GmNames.Name(p))));
         var instrument = new ComboBox
         {
-            ItemsSource = instruments, DisplayMemberPath = nameof(Option.Label), SelectedValuePath = nameof(Option.Value),
+            ItemsSource = Instruments, DisplayMemberPath = nameof(Option.Label), SelectedValuePath = nameof(Option.Value),
             SelectedValue = _host.ChosenInstrument(part) ?? -1, Width = 150, IsEnabled = part != Part.Drums,
         };
         instrument.SelectionChanged += (_, _) =>
