@@ -398,6 +398,7 @@ public sealed class ImportWindow : Window
             Result = r;
             var song = r.Song;
             FillStyles(r);
+            if (!ReferenceEquals(Result, r)) return;   // FillStyles rebuilt with the new choice and showed that
             var style = BuiltInStyles.Get(song.StyleId);
             var swing = song.Swing ?? style.Swing;
             var bars = song.Sections.Sum(s => ChordSheet.Parse(s.Chords, _meter).Count * Math.Max(1, s.Repeats));
