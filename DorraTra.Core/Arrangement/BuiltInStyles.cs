@@ -7,8 +7,9 @@ public static class BuiltInStyles
 {
     public static IReadOnlyList<Style> All { get; } =
     [
-        .. ClassicStyles.Styles(), .. PackA.Styles(), .. PackB.Styles(), .. PackC.Styles(), .. PackD.Styles(),
-        .. PackE.Styles(), .. PackF.Styles(), .. ThreeFourStyles.Styles(), .. SixEightStyles.Styles(),
+        .. ClassicStyles.Styles(), .. PopRockBalladFolkStyles.Styles(), .. FunkSoulHipHopDanceStyles.Styles(),
+        .. JazzBluesGospelBossaStyles.Styles(), .. LatinReggaeCountryElectronicStyles.Styles(), .. MetalPunkCinematicStyles.Styles(),
+        .. GameMusicStyles.Styles(), .. ThreeFourStyles.Styles(), .. SixEightStyles.Styles(),
     ];
 
     private static readonly Dictionary<string, Style> ById = All.GroupBy(s => s.Id).ToDictionary(g => g.Key, g => g.First());

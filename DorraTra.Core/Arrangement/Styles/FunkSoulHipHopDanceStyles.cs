@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace DorraTra.Core.Arrangement.Styles;
 
-internal static class PackB
+internal static class FunkSoulHipHopDanceStyles
 {
     public static IEnumerable<Style> Styles()
     {

@@ -1,6 +1,6 @@
 namespace DorraTra.Core.Arrangement.Styles;
 
-internal static class PackE
+internal static class MetalPunkCinematicStyles
 {
     private const int K = 36, S = 40, Rm = 37, Cl = 39, H = 42, Ph = 44, Oh = 46, Cr = 49, Cr2 = 57, Rd = 51, Bl = 53, Ch = 52,
         Sp = 55, Tb = 54, Cb = 56, Sh = 70;

@@ -2,9 +2,9 @@ using static DorraTra.Core.Arrangement.Styles.StyleKit;
 
 namespace DorraTra.Core.Arrangement.Styles;
 
-/// <summary>Style Pack A — Pop, Rock, Ballad and Folk &amp; Acoustic (37 styles).
+/// <summary>Pop, Rock, Ballad and Folk &amp; Acoustic styles (37).
 /// Percussion uses General MIDI drum notes.</summary>
-internal static class PackA
+internal static class PopRockBalladFolkStyles
 {
     private const int Cabasa = 69, Claves = 75, Bongo = 60, Conga = 63, Splash = 55, Crash2 = 57, Woodblock = 76;
 

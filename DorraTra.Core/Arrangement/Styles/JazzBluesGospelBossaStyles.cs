@@ -4,11 +4,11 @@ using DorraTra.Core.Arrangement;
 namespace DorraTra.Core.Arrangement.Styles;
 
 /// <summary>
-/// Genre pack C: Jazz, Blues, Gospel and Bossa Nova grooves in their own
+/// Jazz, Blues, Gospel and Bossa Nova grooves in their own
 /// rhythm families (ride swing, brushes, shuffles/boogie, backbeats,
 /// clave/bossa patterns), with a hand-played bass and natural percussion.
 /// </summary>
-internal static class PackC
+internal static class JazzBluesGospelBossaStyles
 {
     private const int Claves = 75;
     private const int HiConga = 63;

@@ -1,6 +1,6 @@
 namespace DorraTra.Core.Arrangement.Styles;
 
-internal static class PackD
+internal static class LatinReggaeCountryElectronicStyles
 {
     private const int Kick = 36, Snr = 40, Clp = 39, Hat = 42, PHat = 44, OHat = 46, Rim = 37, Shk = 70, Tam = 54,
         Cow = 56, Crash = 49, Ride = 51, LoT = 45, MidT = 47, HiT = 50;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 // Game Music genre: twelve styles, each with its own tempo, feel, instruments and accent pattern.
 namespace DorraTra.Core.Arrangement.Styles;
 
-internal static class PackF
+internal static class GameMusicStyles
 {
     private const int K = 36, S = 40, Rm = 37, Cl = 39, H = 42, Ph = 44, Oh = 46,
         Cr = 49, Rd = 51, Tb = 54, Cb = 56, Sh = 70, T1 = 41, T3 = 45, T4 = 47,
