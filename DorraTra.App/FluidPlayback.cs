@@ -31,7 +31,7 @@ public sealed class FluidPlayback : IDisposable
     {
         _fs = fs;
         _loop = loop;
-        _msPerTick = 60_000.0 / Math.Max(1, arr.QuarterBpm) / 480;
+        _msPerTick = 60_000.0 / Math.Max(1, arr.QuarterBpm) / Core.Arrangement.Arranger.Ppq;
         _lengthMs = Math.Max(1, arr.LengthTicks * _msPerTick);
 
         var list = new List<(double Ms, FluidSynthOutput.Kind Kind, int Channel, int A, int B)>();

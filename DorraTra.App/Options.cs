@@ -89,14 +89,14 @@ public static class Options
         {
             new(1, "Half bar", "A fill over the last three eighths of the bar"),
             new(2, "Full bar", "A whole bar of fill"),
-            new(-1, "Ending", "Stop: one big hit and let the chord ring"),
+            new(SectionFills.Ending, "Ending", "Stop: one big hit and let the chord ring"),
         },
         "3/4" => new()
         {
             new(1, "1 beat", "A short pickup fill on the last beat of the bar"),
             new(2, "2 beats", "A fill over the last two beats of the bar"),
             new(3, "Full bar", "A whole bar of fill"),
-            new(-1, "Ending", "Stop: one big hit and let the chord ring"),
+            new(SectionFills.Ending, "Ending", "Stop: one big hit and let the chord ring"),
         },
         _ => Fills,
     };
@@ -106,7 +106,7 @@ public static class Options
         new(1, "1 beat", "A short pickup fill on the last beat of the bar"),
         new(2, "2 beats", "A fill over the last two beats of the bar"),
         new(4, "Full bar", "A whole bar of fill"),
-        new(-1, "Ending", "Stop: one big hit and let the chord ring"),
+        new(SectionFills.Ending, "Ending", "Stop: one big hit and let the chord ring"),
     };
 
     public static List<string> SectionNames { get; } = new()

@@ -39,12 +39,12 @@ public sealed class Player : IDisposable
     /// up off the UI thread at startup. Returns null on success, an error message otherwise.</summary>
     public string? WarmupError { get; private set; }
     public static string DefaultDeviceName =>
-        FluidSynthOutput.IsAvailable ? "DorraTra Synth (GeneralUser GS)" : "Microsoft GS Wavetable Synth";
+        FluidSynthOutput.IsAvailable ? FluidSynthOutput.DisplayName : "Microsoft GS Wavetable Synth";
 
     public static List<string> DeviceNames()
     {
         var names = new List<string>();
-        if (FluidSynthOutput.IsAvailable) names.Add("DorraTra Synth (GeneralUser GS)");
+        if (FluidSynthOutput.IsAvailable) names.Add(FluidSynthOutput.DisplayName);
         try
         {
             names.AddRange(OutputDevice.GetAll().Select(d =>
@@ -109,7 +109,7 @@ public sealed class Player : IDisposable
         {
             if (_device != null) return _device;
             var want = _deviceName ?? DefaultDeviceName;
-            if (want == "DorraTra Synth (GeneralUser GS)")
+            if (want == FluidSynthOutput.DisplayName)
             {
                 // Our own output: FluidSynth rendering the GeneralUser GS SoundFont.
                 var fs = new FluidSynthOutput();
@@ -120,7 +120,7 @@ public sealed class Player : IDisposable
             {
                 var names = DeviceNames();
                 if (!names.Contains(want))
-                    want = names.FirstOrDefault(n => n != "DorraTra Synth (GeneralUser GS)")
+                    want = names.FirstOrDefault(n => n != FluidSynthOutput.DisplayName)
                            ?? throw new System.InvalidOperationException("No MIDI output device found on this PC.");
                 _device = OutputDevice.GetByName(want);
                 ActiveDescription = want;

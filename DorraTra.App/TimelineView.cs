@@ -63,7 +63,7 @@ public sealed class TimelineView : FrameworkElement
     public double PixelsPerBar { get => _pixelsPerBar; set { _pixelsPerBar = Math.Clamp(value, 16, 400); InvalidateMeasure(); InvalidateVisual(); } }
     public double TotalHeight => StructureHeight + ChordHeight + (_expanded ? _lanes.Length * _laneHeight : 0);
     public double XForTick(long tick) => tick / (double)BarTicks * _pixelsPerBar;
-    private long BarTicks => _arrangement?.BarTicks ?? 1920;
+    private long BarTicks => _arrangement?.BarTicks ?? Arranger.BarTicks;
 
     protected override Size MeasureOverride(Size availableSize) =>
         new(Math.Max((_arrangement?.Bars.Count ?? 0) * _pixelsPerBar + 4, 10), TotalHeight);
@@ -114,7 +114,7 @@ public sealed class TimelineView : FrameworkElement
         base.OnMouseRightButtonUp(e);
         if (_arrangement == null || _arrangement.Bars.Count == 0 || StructureMenu == null) return;
         var p = e.GetPosition(this);
-        if (p.Y > 52) return;
+        if (p.Y > StructureHeight + ChordHeight) return;
         int bar = Math.Clamp((int)(p.X / _pixelsPerBar), 0, _arrangement.Bars.Count - 1);
         var menu = StructureMenu(bar);
         if (menu != null) { menu.PlacementTarget = this; menu.Placement = System.Windows.Controls.Primitives.PlacementMode.MousePoint; menu.IsOpen = true; e.Handled = true; }

@@ -50,7 +50,7 @@ public static class WavRenderer
                     Fluid.fluid_synth_cc(synth, ch, 7, mix.ChannelVolume(part));
 
             double who = 60.0 / Math.Max(1, arr.QuarterBpm)
-                         / 480.0 * SampleRate;
+                         / Arranger.Ppq * SampleRate;
             long total = (long)Math.Ceiling(arr.LengthTicks * who);
             long frames = total + (long)(TailSeconds * SampleRate);
 

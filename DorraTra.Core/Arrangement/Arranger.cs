@@ -124,7 +124,7 @@ public sealed class Arranger
             StyleVariation EnergyVariation(Part p) => EnergyLevel.Variation(StyleFor(p), bar.Energy);
 
             StyleVariation? VariationFor(Part p) =>
-                bar.FillBeats != -1 ? null : StyleFor(p).Ending ?? DefaultEnding;
+                bar.FillBeats != SectionFills.Ending ? null : StyleFor(p).Ending ?? DefaultEnding;
 
             void Program(Part part, int program)
             {
@@ -409,7 +409,7 @@ public sealed class Arranger
     /// </summary>
     private static readonly StyleVariation DefaultEnding = new()
     {
-        Drums = new() { [49] = "X...............", [36] = "X..............." },
+        Drums = new() { [Drum.Crash] = "X...............", [Drum.Kick] = "X..............." },
         Bass = "R---------------",
         Keys = "X---------------",
         Pad = "X---------------",
@@ -731,7 +731,7 @@ public sealed class Arranger
                 {
                     continue;
                 }
-                if (note == 49 && s == 0)
+                if (note == Drum.Crash && s == 0)
                 {
                     hasCrashOn0 = true;
                 }
@@ -745,8 +745,8 @@ public sealed class Arranger
         // downbeat, unless the groove already crashes there.
         if (bar.AfterFill && bar.Energy >= 2 && !hasCrashOn0)
         {
-            notes.Add(new NoteEvent(Part.Drums, 49, ctx.Vel(108), bar.Start, StepTicks));
-            notes.Add(new NoteEvent(Part.Drums, 36, ctx.Vel(105), bar.Start, 60));
+            notes.Add(new NoteEvent(Part.Drums, Drum.Crash, ctx.Vel(108), bar.Start, StepTicks));
+            notes.Add(new NoteEvent(Part.Drums, Drum.Kick, ctx.Vel(105), bar.Start, 60));
         }
     }
 

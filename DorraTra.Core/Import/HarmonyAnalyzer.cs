@@ -1,3 +1,4 @@
+using DorraTra.Core.Arrangement;
 using DorraTra.Core.Model;
 using DorraTra.Core.Theory;
 
@@ -47,7 +48,7 @@ public static class HarmonyAnalyzer
     {
         var hist = new double[12];
         foreach (var n in notes)
-            hist[Mod12(n.Note.Note)] += Math.Min(n.Note.Length, 1920) * n.Note.Velocity / 100.0 * n.Weight;
+            hist[Mod12(n.Note.Note)] += Math.Min(n.Note.Length, Arranger.BarTicks) * n.Note.Velocity / 100.0 * n.Weight;
         return RankKeys(hist).First();
     }
 
@@ -87,7 +88,7 @@ public static class HarmonyAnalyzer
     public static List<DetectedChord> DetectChords(IReadOnlyList<AnalysisNote> notes, Meter meter,
         long startTick, int bars, KeyGuess key)
     {
-        const int Step = 120;
+        const int Step = Arranger.StepTicks;
         int sub = meter.StepsPerBeat;
         int segsPerBar = meter.StepsPerBar / sub;
         int segments = bars * segsPerBar;

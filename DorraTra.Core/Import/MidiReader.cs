@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Melanchall.DryWetMidi.Core;
 using Melanchall.DryWetMidi.Interaction;
+using DorraTra.Core.Arrangement;
 using DorraTra.Core.Model;
 
 namespace DorraTra.Core.Import;
@@ -38,7 +39,7 @@ public static class MidiReader
             throw new InvalidDataException("SMPTE timing isn't supported");
 
         // everything downstream lives on a 480 PPQ grid, so rescale at the door.
-        var scale = 480.0 / Math.Max(1, tpq.TicksPerQuarterNote);
+        var scale = Arranger.Ppq / (double)Math.Max(1, tpq.TicksPerQuarterNote);
         long Scaled(long t) => (long)Math.Round(t * scale);
 
         var tempos = new List<(long tick, double bpm)>();

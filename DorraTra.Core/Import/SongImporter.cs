@@ -10,7 +10,7 @@ namespace DorraTra.Core.Import;
 /// timeline flow, and what the file says about style, swing, key and sections is offered as first guesses.</summary>
 public static class SongImporter
 {
-    private const long TicksPerStep = 120;
+    private const long TicksPerStep = Arranger.StepTicks;
 
     /// <summary>What a recognised track becomes in a song, or null when it is left behind to be re-pointed by hand.</summary>
     public static Part? PartFor(TrackRole role) => role switch

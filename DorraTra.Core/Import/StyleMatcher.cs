@@ -12,8 +12,8 @@ public sealed record StyleMatch(Style Style, double Score);
 /// </summary>
 public static class StyleMatcher
 {
-    private const int StepTicks = 120;   // sixteenth
-    private const int BeatTicks = 480;
+    private const int StepTicks = Arranger.StepTicks;   // sixteenth
+    private const int BeatTicks = Arranger.Ppq;
     private const int GroupCount = 5;
 
     private enum Group { Kick, Snare, Timekeeper, Tom, Perc }

@@ -28,9 +28,9 @@ internal static class FunkSoulHipHopDanceStyles
     private static Dictionary<int, string> Kd(string k, string s, string h, params (int n, string p)[] more)
     {
         var d = new Dictionary<int, string>();
-        if (k != "") d[36] = k;
-        if (s != "") d[40] = s;
-        if (h != "") d[42] = h;
+        if (k != "") d[Drum.Kick] = k;
+        if (s != "") d[Drum.Snare] = s;
+        if (h != "") d[Drum.ClosedHat] = h;
         foreach (var (n, p) in more) d[n] = p;
         return d;
     }
@@ -38,8 +38,8 @@ internal static class FunkSoulHipHopDanceStyles
     private static Dictionary<int, string> Fl(string k, string s, string h, string hi = "", string lo = "")
     {
         var d = Kd(k, s, h);
-        if (hi != "") d[50] = hi;
-        if (lo != "") d[45] = lo;
+        if (hi != "") d[Drum.HighTom] = hi;
+        if (lo != "") d[Drum.LowTom] = lo;
         return d;
     }
 
