@@ -279,10 +279,10 @@ public sealed class FluidSynthOutput : Melanchall.DryWetMidi.Multimedia.IOutputD
 
     public void Dispose()
     {
-        lock (_lock) { Dispose_nolock(); }
+        lock (_lock) { DisposeHandles(); }
     }
 
-    private void Dispose_nolock()
+    private void DisposeHandles()
     {
         if (_driver != IntPtr.Zero) { Fluid.delete_fluid_audio_driver(_driver); _driver = IntPtr.Zero; }
         if (_seqEvent != IntPtr.Zero) { Fluid.delete_fluid_event(_seqEvent); _seqEvent = IntPtr.Zero; }

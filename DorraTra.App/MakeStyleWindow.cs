@@ -95,17 +95,17 @@ public sealed class MakeStyleWindow : Window
             _learned = StyleLearner.Learn(_song, _arr, "user-preview", "preview", chosen);
             _save.IsEnabled = true;
             var played = _song.Sections.Where(s => !string.IsNullOrWhiteSpace(s.Chords)).Select(s => s.Energy).Distinct().Order().ToList();
-            string[] sn = ["", "Soft", "Normal", "Max"];
+            string[] levelNames = ["", "Soft", "Normal", "Max"];
             _summary.Text = $"{_learned.TimeSignature}, {_learned.DefaultTempo} bpm, "
                 + (_learned.Swing >= 0.5 ? "swung" : _learned.Swing > 0.15 ? "lightly swung" : "straight")
                 + ". Heard at: " + string.Join(", ", played.Select(EnergyLevel.Name))
                 + (played.Select(EnergyLevel.StyleLevel).Distinct().Count() < 3 ? " (the other levels copy the nearest one)." : ".");
             var lines = new List<string>();
-            foreach (var ei in (int[])[1, 2, 3])
+            foreach (var level in (int[])[1, 2, 3])
             {
-                if (ei > 1 && ReferenceEquals(_learned.Energy[ei], _learned.Energy[ei - 1])) continue;
-                var v = _learned.Energy[ei];
-                lines.Add("── " + sn[ei] + " ──");
+                if (level > 1 && ReferenceEquals(_learned.Energy[level], _learned.Energy[level - 1])) continue;
+                var v = _learned.Energy[level];
+                lines.Add("── " + levelNames[level] + " ──");
                 foreach (var (d, pat) in v.Drums.OrderBy(kv => kv.Key))
                     lines.Add($"{DrumNames.GetValueOrDefault(d, $"Drum {d}"),-11} {Spaced(pat)}");
                 lines.Add($"{"Bass",-11} {Spaced(v.Bass)}");

@@ -49,22 +49,22 @@ public static class WavRenderer
                 foreach (var (part, ch) in MidiWriter.Channels)
                     Fluid.fluid_synth_cc(synth, ch, 7, mix.ChannelVolume(part));
 
-            double who = 60.0 / Math.Max(1, arr.QuarterBpm)
+            double samplesPerTick = 60.0 / Math.Max(1, arr.QuarterBpm)
                          / Arranger.Ppq * SampleRate;
-            long total = (long)Math.Ceiling(arr.LengthTicks * who);
+            long total = (long)Math.Ceiling(arr.LengthTicks * samplesPerTick);
             long frames = total + (long)(TailSeconds * SampleRate);
 
             // Schedule events as sample offsets, then render in small slices
             // between them.
             var events = new List<(long when, int kind, int chan, int key, int vel)>();
             foreach (var pc in arr.Programs)
-                events.Add(((long)Math.Round(pc.Tick * who),
+                events.Add(((long)Math.Round(pc.Tick * samplesPerTick),
                     0, MidiWriter.Channels[pc.Part], pc.Program, 0));
             foreach (var n in arr.Notes)
             {
                 int ch = MidiWriter.Channels[n.Part];
-                long on = (long)Math.Round(n.StartTick * who);
-                long off = Math.Min((long)Math.Round((n.StartTick + n.LengthTicks) * who), total + SampleRate);
+                long on = (long)Math.Round(n.StartTick * samplesPerTick);
+                long off = Math.Min((long)Math.Round((n.StartTick + n.LengthTicks) * samplesPerTick), total + SampleRate);
                 events.Add((on, 2, ch, n.Note, n.Velocity));
                 events.Add((Math.Max(on + 1, off), 1, ch, n.Note, 0));
             }

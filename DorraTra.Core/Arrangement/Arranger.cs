@@ -42,7 +42,7 @@ public sealed class Arranger
         var chordSpans = new List<ChordSpan>();
         var symbolCache = new Dictionary<string, Chord>();
 
-        // ---- Pass 1: the timeline of bars ------------------------------
+        // ---- The timeline of bars ---------------------------------------
         long cursor = 0;
         // A style whose time signature disagrees with the song's yields to
         // the song's own style.

@@ -163,7 +163,7 @@ public static class HarmonyAnalyzer
         }
 
         var best = new double[T + 1];
-        var from_ = new int[segments, T + 1];
+        var cameFrom = new int[segments, T + 1];
         for (int a = 0; a <= T; a++) best[a] = m[0, a] + (a == T ? 0.01 : 0);
         for (int b = 1; b < segments; b++)
         {
@@ -174,14 +174,14 @@ public static class HarmonyAnalyzer
             for (int c = 0; c <= T; c++)
             {
                 double stay = best[c], changeScore = best[cb] - add;
-                if (stay >= changeScore) { nb[c] = stay + m[b, c]; from_[b, c] = c; }
-                else { nb[c] = changeScore + m[b, c]; from_[b, c] = cb; }
+                if (stay >= changeScore) { nb[c] = stay + m[b, c]; cameFrom[b, c] = c; }
+                else { nb[c] = changeScore + m[b, c]; cameFrom[b, c] = cb; }
             }
             best = nb;
         }
         var state = new int[segments];
         int t2 = 0; for (int a = 1; a <= T; a++) if (best[a] > best[t2]) t2 = a;
-        for (int b = segments - 1; b >= 0; b--) { state[b] = t2; t2 = from_[b, t2]; }
+        for (int b = segments - 1; b >= 0; b--) { state[b] = t2; t2 = cameFrom[b, t2]; }
 
         var list = new List<DetectedChord>();
         long segTicks = (long)sub * Step;

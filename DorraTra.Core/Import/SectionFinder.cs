@@ -37,13 +37,13 @@ public static class SectionFinder
         int nextId = templates.Count;
         while (true)
         {
-            var pairCount = new Dictionary<(int, int, int, int), int>();
-            var firstSeen = new Dictionary<(int, int, int, int), int>();
+            var pairCount = new Dictionary<(int LeftId, int LeftRepeats, int RightId, int RightRepeats), int>();
+            var firstSeen = new Dictionary<(int LeftId, int LeftRepeats, int RightId, int RightRepeats), int>();
             for (int i = 0; i + 1 < chunks.Count; i++)
             {
                 var a = chunks[i]; var b = chunks[i + 1];
-                if (Span(b) + b.Item2 - a.Item2 > maxBars) continue;
-                var k = (a.Item1, a.Item4, b.Item1, b.Item4);
+                if (Span(b) + b.From - a.From > maxBars) continue;
+                var k = (a.Id, a.Repeats, b.Id, b.Repeats);
                 pairCount[k] = pairCount.GetValueOrDefault(k) + 1;
                 firstSeen.TryAdd(k, i);
             }
@@ -52,15 +52,15 @@ public static class SectionFinder
             var pick = repeats.OrderByDescending(kv => kv.Value).ThenBy(kv => firstSeen[kv.Key]).First().Key;
 
             // Rewrite each run, fusing the right neighbour into the left wherever the pair's the pattern.
-            var next = new List<(int, int, int, int)>();
+            var next = new List<(int Id, int From, int To, int Repeats)>();
             int fused = nextId++;
             for (int i = 0; i < chunks.Count; i++)
             {
                 if (i + 1 < chunks.Count &&
-                    chunks[i].Item1 == pick.Item1 && chunks[i].Item4 == pick.Item2 &&
-                    chunks[i + 1].Item1 == pick.Item3 && chunks[i + 1].Item4 == pick.Item4)
+                    chunks[i].Id == pick.LeftId && chunks[i].Repeats == pick.LeftRepeats &&
+                    chunks[i + 1].Id == pick.RightId && chunks[i + 1].Repeats == pick.RightRepeats)
                 {
-                    next.Add((fused, chunks[i].Item2, chunks[i + 1].Item2 + Span(chunks[i + 1]), 1));
+                    next.Add((fused, chunks[i].From, chunks[i + 1].From + Span(chunks[i + 1]), 1));
                     i++;                                  // the right neighbour was consumed
                 }
                 else next.Add(chunks[i]);
@@ -69,28 +69,28 @@ public static class SectionFinder
         }
 
         // 3. Merge neighbouring sections that occur only once, as long as they fit in maxBars.
-        var soleUses = chunks.GroupBy(r => r.Item1).Where(g => g.Sum(r => r.Item4) == 1).Select(g => g.Key).ToHashSet();
-        var grouped = new List<(int, int, int, int)>();
+        var soleUses = chunks.GroupBy(r => r.Id).Where(g => g.Sum(r => r.Repeats) == 1).Select(g => g.Key).ToHashSet();
+        var grouped = new List<(int Id, int From, int To, int Repeats)>();
         foreach (var c in chunks)
         {
-            if (grouped.Count > 0 && soleUses.Contains(grouped[^1].Item1) && soleUses.Contains(c.Item1) &&
-                c.Item3 - grouped[^1].Item2 <= maxBars)
+            if (grouped.Count > 0 && soleUses.Contains(grouped[^1].Id) && soleUses.Contains(c.Id) &&
+                c.To - grouped[^1].From <= maxBars)
             {
                 int fused = nextId++;
                 soleUses.Add(fused);
-                grouped[^1] = (fused, grouped[^1].Item2, c.Item3, 1);
+                grouped[^1] = (fused, grouped[^1].From, c.To, 1);
             }
             else grouped.Add(c);
         }
         chunks = grouped;
 
         double mean = barEnergy.Count == 0 ? 0 : barEnergy.Average();
-        var occurrences = chunks.GroupBy(r => r.Item1).ToDictionary(g => g.Key, g => g.Sum(r => r.Item4));
-        var groupEnergy = chunks.GroupBy(r => r.Item1).ToDictionary(
-            g => g.Key, g => g.SelectMany(r => Enumerable.Range(r.Item2, (r.Item3 - r.Item2) * r.Item4))
+        var occurrences = chunks.GroupBy(r => r.Id).ToDictionary(g => g.Key, g => g.Sum(r => r.Repeats));
+        var groupEnergy = chunks.GroupBy(r => r.Id).ToDictionary(
+            g => g.Key, g => g.SelectMany(r => Enumerable.Range(r.From, (r.To - r.From) * r.Repeats))
                               .Where(i => i < barEnergy.Count).Select(i => barEnergy[i]).DefaultIfEmpty(0).Average());
         var label = new Dictionary<int, string>();
-        var repeating = chunks.Select(r => r.Item1).Distinct().Where(s => occurrences[s] >= 2).ToList();
+        var repeating = chunks.Select(r => r.Id).Distinct().Where(s => occurrences[s] >= 2).ToList();
         if (repeating.Count >= 2)                            // louder -> chorus, the less loud -> verse
         {
             int a = repeating[0], b = repeating[1];
@@ -104,32 +104,32 @@ public static class SectionFinder
         var result = new List<Block>();
         for (int i = 0; i < chunks.Count; i++)
         {
-            var (s, from, to, lead) = chunks[i];
+            var (s, from, to, times) = chunks[i];
             string name = label.TryGetValue(s, out var l) ? l
                 : i == 0 && chunks.Count > 1 ? "Intro"
                 : i == chunks.Count - 1 && chunks.Count > 2 ? "Outro"
                 : (repeating.Count == 1 && !label.ContainsValue("Chorus") && groupEnergy[s] > groupEnergy[repeating[0]] * 1.10 ? "Chorus"
                    : used < extras.Length ? extras[used++] : $"Section {letter++}");
             label.TryAdd(s, name);
-            result.Add(new Block(name, from, to, lead, Energy(barEnergy, mean, from, to)));
+            result.Add(new Block(name, from, to, times, Energy(barEnergy, mean, from, to)));
         }
         return result;
     }
 
-    private static int Span((int, int, int, int) u) => (u.Item3 - u.Item2) * u.Item4;
+    private static int Span((int Id, int From, int To, int Repeats) u) => (u.To - u.From) * u.Repeats;
 
     /// <summary>Consecutive identical runs are one section.</summary>
-    private static List<(int, int, int, int)> Collapse(IReadOnlyList<string> keys, List<(int, int, int, int)> units)
+    private static List<(int Id, int From, int To, int Repeats)> Collapse(IReadOnlyList<string> keys, List<(int Id, int From, int To, int Repeats)> units)
     {
-        var outList = new List<(int, int, int, int)>();
+        var outList = new List<(int Id, int From, int To, int Repeats)>();
         foreach (var u in units)
         {
             if (outList.Count > 0)
             {
                 var prev = outList[^1];
-                int len = prev.Item3 - prev.Item2;
-                if (prev.Item1 == u.Item1 && u.Item3 - u.Item2 == len && Exact(keys, prev.Item2, u.Item2, len * u.Item4))
-                { outList[^1] = (prev.Item1, prev.Item2, prev.Item3, prev.Item4 + u.Item4); continue; }
+                int len = prev.To - prev.From;
+                if (prev.Id == u.Id && u.To - u.From == len && Exact(keys, prev.From, u.From, len * u.Repeats))
+                { outList[^1] = (prev.Id, prev.From, prev.To, prev.Repeats + u.Repeats); continue; }
             }
             outList.Add(u);
         }

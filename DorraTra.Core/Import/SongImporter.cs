@@ -309,8 +309,8 @@ public static class SongImporter
         }
         List<string> barChords = Enumerable.Range(0, bars)
             .Select(b => ChordText(chords, startTick + b * barTicks, startTick + (b + 1) * barTicks, meter)).ToList();
-        int minimum = meter.Id == "4/4" ? 8 : 16;
-        foreach (var block in SectionFinder.Find(barChords, barEnergy, 4, minimum))
+        int maxBars = meter.Id == "4/4" ? 8 : 16;
+        foreach (var block in SectionFinder.Find(barChords, barEnergy, 4, maxBars))
             yield return (block.Name, block.From, block.To, block.Repeats, block.Energy);
     }
 
@@ -360,7 +360,7 @@ public static class SongImporter
         List<ClipNote> shifted = track.Notes.Select(n => n with { Start = n.Start + offset }).ToList();
         long fileEnd = (shifted.Max(n => n.Start) / barTicks + 1) * barTicks;
         long from = startBar * barTicks;   // never cut a lane's notes out when they end before the import starts
-        int replaced = shifted.Count(n => n.Start >= arr.LengthTicks);
+        int pastEnd = shifted.Count(n => n.Start >= arr.LengthTicks);
         int bar = 0;
         while (bar < arr.Bars.Count)
         {
@@ -412,6 +412,6 @@ public static class SongImporter
                 Notes = shifted.Where(n => n.Start >= placeFrom && n.Start < placeTo).Select(n => n with { Start = n.Start - startAt }).ToList(),
             });
         }
-        return replaced;
+        return pastEnd;
     }
 }

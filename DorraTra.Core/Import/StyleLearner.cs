@@ -27,18 +27,18 @@ public static class StyleLearner
         var meter = arr.Meter;
         var steps = meter.StepsPerBar;
         long barTicks = arr.BarTicks;
-        var ins = BuiltInStyles.Get(song.StyleId);
+        var builtIn = BuiltInStyles.Get(song.StyleId);
         // The song's own swing, else the built-in style's.
-        var swing = song.Swing ?? ins.Swing;
+        var swing = song.Swing ?? builtIn.Swing;
         if (meter.StepsPerBeat != 4) swing = 0; // only an even-quaver meter has an off-beat to move
 
         // When some section with chords goes above energy 3, the energy-3 sections are left out.
-        var two = song.Sections.Any(s => s.Energy >= 4 && !string.IsNullOrWhiteSpace(s.Chords));
+        var anyMax = song.Sections.Any(s => s.Energy >= 4 && !string.IsNullOrWhiteSpace(s.Chords));
         var bars = new List<BarData>();
         foreach (var b in arr.Bars)
         {
             var sec = song.Sections[b.SectionIndex];
-            if (two && sec.Energy == 3) continue;
+            if (anyMax && sec.Energy == 3) continue;
             var grid = ChordSheet.Parse(sec.Chords, meter);
             if (b.BarInSection >= grid.Count) continue;
             var fill = SectionFills.Parse(sec.Fills).TryGetValue(b.BarInSection, out int f) ? f : 0;
@@ -87,9 +87,9 @@ public static class StyleLearner
         {
             // Bars of this energy level that are NOT a fill.
             var ofThis = bars.Where(b => b.Energy == energy && b.Fill == 0).ToList();
-            var v = ins.Energy.TryGetValue(energy, out var iv)
+            var v = builtIn.Energy.TryGetValue(energy, out var iv)
                 ? iv
-                : ins.Energy.Values.First();
+                : builtIn.Energy.Values.First();
 
             Dictionary<int, string>? drums = null;
             string? bass = null, keys = null, pad = null;
@@ -143,7 +143,7 @@ public static class StyleLearner
 
         // Built-in fills stand in only when the drums are not learned.
         foreach (int e in new[] { 1, 2, 3 })
-            if (!fills.ContainsKey(e) && ins.Fills.TryGetValue(e, out var d)
+            if (!fills.ContainsKey(e) && builtIn.Fills.TryGetValue(e, out var d)
                     && !parts.Contains(Part.Drums))
                 fills[e] = d;
 
@@ -156,12 +156,12 @@ public static class StyleLearner
             Description = "Made from “" + song.Title + "”.",
             DefaultTempo = song.Tempo,
             Swing = System.Math.Round(swing, 2),
-            BassProgram = Prog(Part.Bass, ins.BassProgram),
-            KeysProgram = Prog(Part.Keys, ins.KeysProgram),
-            PadProgram = Prog(Part.Pad, ins.PadProgram),
+            BassProgram = Prog(Part.Bass, builtIn.BassProgram),
+            KeysProgram = Prog(Part.Keys, builtIn.KeysProgram),
+            PadProgram = Prog(Part.Pad, builtIn.PadProgram),
             Energy = variations,
             Fills = fills,
-            Ending = ins.TimeSignature == meter.Id ? ins.Ending : null,
+            Ending = builtIn.TimeSignature == meter.Id ? builtIn.Ending : null,
         };
     }
 

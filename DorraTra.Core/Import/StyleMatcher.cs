@@ -93,13 +93,13 @@ public static class StyleMatcher
             foreach (var v in style.Energy.Values)
                 best = Math.Max(best, Similarity(song, StyleProfile(v, steps)));
             // Closer in tempo reads slightly higher, and swing is judged from the song itself.
-            double temp = style.DefaultTempo > 0 && songBpm > 0
+            double tempoFit = style.DefaultTempo > 0 && songBpm > 0
                 ? Math.Exp(-Math.Abs(Math.Log(songBpm / style.DefaultTempo)) / Math.Log(1.5))
                 : 0;
 
-            double swallowness = 1 - Math.Min(1, Math.Abs(swing - style.Swing) / 0.5);
-            double pattern = 0.9 * best + 0.06 * temp + 0.04 * swallowness;
-            results.Add(new StyleMatch(style, Math.Round(pattern, 4)));
+            double swingFit = 1 - Math.Min(1, Math.Abs(swing - style.Swing) / 0.5);
+            double score = 0.9 * best + 0.06 * tempoFit + 0.04 * swingFit;
+            results.Add(new StyleMatch(style, Math.Round(score, 4)));
         }
         return results.OrderByDescending(r => r.Score).Take(max).ToList();
     }

@@ -78,10 +78,10 @@ public static class ChordParser
 
         int i0 = 0;
         bool minor = false, dim = false, halfDim = false, aug = false, major7 = false;
-        bool markerStray = false;
+        bool deltaMarker = false;
 
         // 1) Quality prefix. Accepts "Cmin7", "C-7", "Cmi", "Cm", "CM", "Cmaj", "CΔ", or just "C7".
-        if (TryReadMarker(s, ref i0, out markerStray)) major7 = true;
+        if (TryReadMarker(s, ref i0, out deltaMarker)) major7 = true;
         else if (At(s, i0, "min")) { minor = true; i0 += 3; }
         else if (At(s, i0, "mi")) { minor = true; i0 += 2; }
         else if (At(s, i0, "m") || At(s, i0, "-") || At(s, i0, "−")) { minor = true; i0 += 1; }
@@ -93,10 +93,10 @@ public static class ChordParser
 
         // A minor chord may carry a major-seventh marker after the minor marker:
         // "Dmmaj7" (or "Dm maj7") is D-minor with a major seventh.
-        if (minor && TryReadMarker(s, ref i0, out bool delta2))
+        if (minor && TryReadMarker(s, ref i0, out bool minorDelta))
         {
             major7 = true;
-            markerStray = delta2;
+            deltaMarker = minorDelta;
         }
 
         // 2) Extension number.
@@ -122,7 +122,7 @@ public static class ChordParser
             case null:
                 Triad();
                 if (halfDim) degrees.Add(10);
-                if (markerStray || (minor && major7)) degrees.Add(11); // mMaj7
+                if (deltaMarker || (minor && major7)) degrees.Add(11); // mMaj7
                 break;
             case 5: degrees.Add(7); break;            // power chord
             case 6: Triad(); degrees.Add(9); break;

@@ -165,19 +165,19 @@ public static class ChordSuggester
         public Chord previous;
     }
 
-    private static void AddCandidate(int semis, Quality q, string reason, ref SuggestState a)
+    private static void AddCandidate(int semis, Quality q, string reason, ref SuggestState state)
     {
-        if (a.result.Count >= a.max) return;
-        int root = ((a.key + semis) % 12 + 12) % 12;
-        string suffix = a.seventh ? SeventhSuffix(semis, q) : TriadSuffix(q);
+        if (state.result.Count >= state.max) return;
+        int root = ((state.key + semis) % 12 + 12) % 12;
+        string suffix = state.seventh ? SeventhSuffix(semis, q) : TriadSuffix(q);
         // Flat keys and borrowed degrees spell their roots with flats.
-        bool flats = NoteNames.PrefersFlats(a.key)
+        bool flats = NoteNames.PrefersFlats(state.key)
             || semis is 1 or 3 or 8 or 10; // bII / bIII / bVI / bVII
         string symbol = NoteNames.Name(root, flats) + suffix;
-        if (!a.seen.Add(symbol)) return; // same symbol only once
+        if (!state.seen.Add(symbol)) return; // same symbol only once
         var candidate = ChordParser.Parse(symbol);
-        if (a.hasPrev && candidate.Root == a.prevRoot && candidate.PitchClassIntervals.SequenceEqual(a.previous.PitchClassIntervals)) return; // do not repeat
-        a.result.Add(new(symbol, reason));
+        if (state.hasPrev && candidate.Root == state.prevRoot && candidate.PitchClassIntervals.SequenceEqual(state.previous.PitchClassIntervals)) return; // do not repeat
+        state.result.Add(new(symbol, reason));
     }
 
     private static bool InScale(int pc, int key) =>
