@@ -60,7 +60,6 @@ public sealed class Player : IDisposable
 
     /// <summary>The song's per-channel mix (volume/pan/echo); rebuilt on reload.</summary>
     public Mix Mix { get; } = new();
-    private bool _mixed = true;
 
     public bool IsPlaying => _fluidPlayback?.IsRunning ?? (_playback?.IsRunning ?? false);
 
@@ -172,7 +171,6 @@ public sealed class Player : IDisposable
     /// <summary>Send each channel's mix volume to the device.</summary>
     public void ApplyMix(bool useMix = true)
     {
-        _mixed = useMix;
         try
         {
             var dev = EnsureDevice();

@@ -221,7 +221,7 @@ public sealed class TimelineView : FrameworkElement
             start = i;
         }
 
-        double chordTop = StructureHeight, drumTop = StructureHeight + ChordHeight;
+        double chordTop = StructureHeight, lanesTop = StructureHeight + ChordHeight;
         // bar lines
         for (int i = 0; i < bars.Count; i++)
         {
@@ -247,7 +247,6 @@ public sealed class TimelineView : FrameworkElement
         }
 
         if (!_expanded) return;
-        double lanesTop = drumTop;
         for (int t = 0; t < _lanes.Length; t++)
         {
             var part = _lanes[t]; double y = lanesTop + t * _laneHeight;

@@ -606,7 +606,7 @@ public sealed class Arranger
         /// <summary>Humanization: nudge a value by up to ±amount, scaled by the setting.</summary>
         public int Jitter(int amount)
         {
-            return (int)Math.Round((_rng.Next(-amount, amount + 1)) * _humanize);
+            return (int)Math.Round(_rng.Next(-amount, amount + 1) * _humanize);
         }
 
         public int Vel(int v) => Math.Clamp(v + Jitter(6), 1, 127);

@@ -89,8 +89,8 @@ public static class MidiReader
 
             // a chunk may hold notes on several channels, so each channel becomes its own track.
             var byChannel = chunk.GetNotes().OrderBy(n => n.Channel).GroupBy(n => (int)n.Channel).ToList();
-            string baseName = !string.IsNullOrWhiteSpace(name) ? name!.Trim()
-                            : !string.IsNullOrWhiteSpace(instrument) ? instrument!.Trim()
+            string baseName = !string.IsNullOrWhiteSpace(name) ? name.Trim()
+                            : !string.IsNullOrWhiteSpace(instrument) ? instrument.Trim()
                             : $"Track {index}";
 
             foreach (var group in byChannel)

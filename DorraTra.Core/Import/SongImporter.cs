@@ -94,7 +94,7 @@ public static class SongImporter
         warning = null;
         Meter? meter = (midi.Numerator, midi.Denominator) switch
         {
-            (2 or 4, 2 or 4) => (Meter?)Meter.FourFour,
+            (2 or 4, 2 or 4) => Meter.FourFour,
             (3, 4) or (3, 8) or (6, 4) => Meter.ThreeFour,
             (6, 8) or (12, 8) => Meter.SixEight,
             _ => null,
