@@ -14,7 +14,7 @@ public sealed record ArrangementResult(
     double QuarterBpm)
 {
     /// <summary>Length of one bar at 120 ticks per step.</summary>
-    public long BarTicks => Meter.StepsPerBar * 120L;
+    public long BarTicks => Meter.StepsPerBar * (long)Arranger.StepTicks;
 
     /// <summary>
     /// User-editable names for MIDI parts, keyed by part. Empty by default.
@@ -28,5 +28,5 @@ public sealed record ArrangementResult(
     public IReadOnlyList<ImportedSpan> ImportedSpans { get; init; } = Array.Empty<ImportedSpan>();
 
     /// <summary>Length of one beat at 120 ticks per step.</summary>
-    public long BeatTicks => Meter.StepsPerBeat * 120L;
+    public long BeatTicks => Meter.StepsPerBeat * (long)Arranger.StepTicks;
 }
